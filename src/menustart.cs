@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Collections;
+
+
+public class menustart : MonoBehaviour {
+	public Texture backgroundTexture;
+	public bool isimg=true;
+
+	// Use this for initialization
+	void Start () {
+		// timeScale survives scene loads; WaitForSeconds uses scaled time and would stall at 0.
+		Time.timeScale=1;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnGUI(){
+		if(isimg==true) {
+			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), backgroundTexture);
+			StartCoroutine (waits ());
+		}
+	}
+
+	IEnumerator waits()
+	{
+		// Splash holds 5 seconds before the ad and scene 1.
+		yield return new WaitForSeconds (5f);
+		Admanager.showUnityAds ();
+		Application.LoadLevel (1);
+
+	}
+}

@@ -8,7 +8,7 @@ public class QuitOverlay : MonoBehaviour {
 	public bool isquit;
 	public Texture quit;
 	public GUISkin skins;
-	public mainmenui mainMenu;
+	public menu mainMenu;
 	// Use this for initialization
 	void Start () {
 	

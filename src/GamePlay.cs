@@ -288,9 +288,7 @@ public class GamePlay : MonoBehaviour
             Time.timeScale = 1;
             AudioListener.volume = 1;
 
-            // Load is an IEnumerator that is called without StartCoroutine, so none of its body
-            // runs here.
-            Load();
+            StartCoroutine(Load());
             isPause = false;
             print("Restart");
             isHideCrossOver = false;
@@ -302,7 +300,7 @@ public class GamePlay : MonoBehaviour
         {
             Time.timeScale = 1;
             isGamePaused = false;
-            Load();
+            StartCoroutine(Load());
             Application.LoadLevel(0);
             fpsController.enabled = true;
             unityad.SetActive(false);

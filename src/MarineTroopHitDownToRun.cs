@@ -153,8 +153,8 @@ public class MarineTroopHitDownToRun : MonoBehaviour
                     if (!isZombieRun)
                     {
                         isZombieRun = true;
-                        // ZombieRun, ZombieHitPlayer and ZombieRun-style Invoke targets must exist
-                        // as methods on this object, or Invoke only logs an error.
+                        // ZombieRun must exist as a method on this object, or Invoke only logs an
+                        // error.
                         Invoke("ZombieRun", 2f);
                     }
                 }
@@ -244,7 +244,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
                     if (!isZombieHit)
                     {
                         isZombieHit = true;
-                        Invoke("ZombieHitPlayer", 1.3f);
+                        Invoke("SoliderHitPlayer", 1.3f);
                     }
 
 

@@ -237,7 +237,7 @@ public class MarineTroopHitDownToRun1 : MonoBehaviour
                     {
                         isZombieHit = true;
                         // Scheduled at most once until PlayAudioClip clears isZombieHit.
-                        Invoke("ZombieHitPlayer", 1.3f);
+                        Invoke("SoliderHitPlayer", 1.3f);
                     }
 
 

@@ -24,7 +24,7 @@ public class QuitOverlay : MonoBehaviour {
 	
 	void OnGUI() {
 		if (GUI.Button (new Rect (Screen.width * 0.91f, Screen.height * 0.00001f, Screen.width * 0.08f , Screen.height * 0.1f), "", skins.customStyles [0])) {
-			
+			isquit=true;
 		}
 		
 		

@@ -123,7 +123,6 @@ namespace UnityEngine
 
 	public enum AndroidActivityIndicatorStyle
 	{
-		DontShow = -1,
 		Large = 0
 	}
 

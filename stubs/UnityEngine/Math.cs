@@ -44,9 +44,9 @@ namespace UnityEngine
 	// Unity's order: Euler angles turn about z, then x, then y.
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		internal float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w)
+		internal Quaternion(float x, float y, float z, float w)
 		{
 			this.x = x;
 			this.y = y;
@@ -54,7 +54,7 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+		internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
@@ -150,7 +150,7 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
+		internal float r, g, b, a;
 		public static Color red { get { return new Color { r = 1, a = 1 }; } }
 		public static Color green { get { return new Color { g = 1, a = 1 }; } }
 	}

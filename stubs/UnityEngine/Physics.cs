@@ -36,7 +36,6 @@ namespace UnityEngine
 
 	public enum WrapMode
 	{
-		Default = 0,
 		Once = 1,
 		Loop = 2
 	}
@@ -100,7 +99,6 @@ namespace UnityEngine
 		public Vector3 position
 		{
 			get { return transform.position; }
-			set { transform.position = value; }
 		}
 
 		// Moves at once, unless the constraints freeze position.

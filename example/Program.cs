@@ -159,7 +159,7 @@ public static class Program
 		return new Texture { name = name, width = 64, height = 64 };
 	}
 
-	static GUISkin Skin()
+	public static GUISkin Skin()
 	{
 		return new GUISkin { customStyles = Enumerable.Range(0, 22).Select(i => new GUIStyle { name = "custom " + i }).ToArray() };
 	}

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -13,7 +12,7 @@ public class GamePlayTests
 		File.Delete("PlayerPrefs.txt");
 		Host.Reset(1280, 720, ScreenOrientation.LandscapeLeft);
 		var game = new GameObject("GamePlay").AddComponent<GamePlay>();
-		game.guiSkin = new GUISkin { customStyles = Enumerable.Range(0, 22).Select(i => new GUIStyle { name = "custom " + i }).ToArray() };
+		game.guiSkin = Program.Skin();
 		game.fpsController = new GameObject("Player").AddComponent<MSPFps>();
 		game.shootTex = new Texture { name = "shootTex" };
 		Host.Step();

@@ -2,6 +2,7 @@
 // Nothing sounds or animates: audio prints a line a call, and an Animation keeps which clip plays.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -115,10 +116,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (var g in Host.objects)
-					if (g.activeInHierarchy && g.GetComponent<Terrain>())
-						return g.GetComponent<Terrain>();
-				return null;
+				return Host.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Terrain>()).FirstOrDefault(t => t);
 			}
 		}
 

@@ -1,7 +1,7 @@
 // Plays Unity's part for the game: builds a scene's objects for a scene index, sets their fields as
 // the scene would, and runs frames on a script of commands read from stdin, one a line:
-//   load N [spawned] | run S | key Escape | click X Y | screen | move X Y Z | kill | hit N
-// move, kill and hit do the part of the player's controller and weapon, which are not in src/.
+//   load N [spawned] | run S | key Escape | click X Y | screen | show NAME | move X Y Z | kill | hit N | score N
+// move, kill, hit and score do the part of the player's controller and weapon, which are not in src/.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,7 +10,7 @@ using UnityEngine;
 
 public static class Program
 {
-	public static bool spawned, done;
+	public static bool spawned, done, fresh;
 	public static GameObject player;
 	public static readonly List<GameObject> soldiers = new List<GameObject>();
 	public static readonly List<TargetMSP> targets = new List<TargetMSP>();
@@ -37,6 +37,7 @@ public static class Program
 				Load(int.Parse(w[1]), w.Length > 2 && w[2] == "spawned");
 				break;
 			case "run":
+				fresh = false;
 				Host.Run(Number(w[1]));
 				break;
 			case "key":
@@ -50,6 +51,12 @@ public static class Program
 				foreach (var d in Host.drawn)
 					Console.WriteLine("  " + d);
 				break;
+			case "show":
+				Host.Flush();
+				var name = string.Join(" ", w.Skip(1));
+				var found = GameObject.Find(name);
+				Console.WriteLine(found ? name + " at " + found.transform.position + " turned " + found.transform.eulerAngles : "There is no active object named " + name + ".");
+				break;
 			case "move":
 				player.transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
 				break;
@@ -61,6 +68,12 @@ public static class Program
 				for (int i = 0; i < int.Parse(w[1]); i++)
 					foreach (var t in targets)
 						t.Hit(1);
+				break;
+			case "score":
+				// The level's Start zeroes the score, so a level that has run no frame yet runs one first.
+				if (fresh)
+					Host.Step();
+				GamePlay.score = int.Parse(w[1]);
 				break;
 			default:
 				Console.WriteLine("unknown command: " + w[0]);
@@ -77,6 +90,7 @@ public static class Program
 
 	public static void Build(int scene)
 	{
+		fresh = true;
 		soldiers.Clear();
 		targets.Clear();
 		if (scene == 0)

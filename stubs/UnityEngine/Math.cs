@@ -37,7 +37,13 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ", " + z.ToString("0.##") + ")";
+			return "(" + Text(x) + ", " + Text(y) + ", " + Text(z) + ")";
+		}
+
+		// Two decimals; adding 0 turns a rounded -0 into 0.
+		static string Text(float v)
+		{
+			return (MathF.Round(v, 2) + 0f).ToString("0.##");
 		}
 	}
 

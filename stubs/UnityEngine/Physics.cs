@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: audio, animation, rigidbodies, a flat terrain, colliders and raycasts.
-// Nothing sounds or animates: audio prints a line a call, and an Animation keeps which clip plays.
+// Nothing sounds or animates: audio prints a line a call (ending " (muted)" at volume 0), and an Animation keeps which clip plays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,12 +22,17 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			Debug.Log("AudioSource.Play " + (clip ? clip.name : "null") + " on " + gameObject.name);
+			Debug.Log("AudioSource.Play " + (clip ? clip.name : "null") + " on " + gameObject.name + Muted());
 		}
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			Debug.Log("AudioSource.PlayOneShot " + (clip ? clip.name : "null") + " on " + gameObject.name);
+			Debug.Log("AudioSource.PlayOneShot " + (clip ? clip.name : "null") + " on " + gameObject.name + Muted());
+		}
+
+		static string Muted()
+		{
+			return AudioListener.volume == 0 ? " (muted)" : "";
 		}
 	}
 

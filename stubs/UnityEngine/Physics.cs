@@ -22,17 +22,17 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			Debug.Log("AudioSource.Play " + (clip ? clip.name : "null") + " on " + gameObject.name + Muted());
+			Say("Play", clip);
 		}
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			Debug.Log("AudioSource.PlayOneShot " + (clip ? clip.name : "null") + " on " + gameObject.name + Muted());
+			Say("PlayOneShot", clip);
 		}
 
-		static string Muted()
+		void Say(string call, AudioClip played)
 		{
-			return AudioListener.volume == 0 ? " (muted)" : "";
+			Debug.Log("AudioSource." + call + " " + (played ? played.name : "null") + " on " + gameObject.name + (AudioListener.volume == 0 ? " (muted)" : ""));
 		}
 	}
 

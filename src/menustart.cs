@@ -5,6 +5,7 @@ using System.Collections;
 public class menustart : MonoBehaviour {
 	public Texture backgroundTexture;
 	public bool isimg=true;
+	bool iswaiting;
 
 	// Use this for initialization
 	void Start () {
@@ -20,7 +21,11 @@ public class menustart : MonoBehaviour {
 	void OnGUI(){
 		if(isimg==true) {
 			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), backgroundTexture);
-			StartCoroutine (waits ());
+			// OnGUI runs more than once a frame; the wait starts only once.
+			if(iswaiting==false) {
+				iswaiting=true;
+				StartCoroutine (waits ());
+			}
 		}
 	}
 

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -11,11 +12,15 @@ public class MenuTests
 		Host.Step();
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(new Rect(0, 0, 1280, 720), Scene.Find("backgroundTexture").rect);
+		// Unity calls OnGUI more than once a frame, for layout and then repaint.
+		var splash = GameObject.Find("menustart").GetComponent<menustart>();
+		typeof(menustart).GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(splash, null);
 		Host.Run(4.9f);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(0, Scene.Count("Admanager: Unity Ads video requested"));
 		Host.Run(0.2f);
 		Assert.Equal(1, Scene.Count("Admanager: Unity Ads video requested"));
+		Assert.Equal(1, Scene.Count("LoadLevel 1"));
 		Assert.Equal(1, Application.loadedLevel);
 	}
 

@@ -283,8 +283,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
 
     private void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
     {
-        // Creates a new GameObject on every call and nothing here destroys it, so each attack
-        // sound leaves one behind.
+        // Creates a new GameObject on every call, destroyed once the clip has played.
         GameObject myGO = new GameObject("One shot audio");
         myGO.transform.position = position;
         AudioSource audiosrc = (AudioSource)myGO.AddComponent("AudioSource");
@@ -293,6 +292,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
         audiosrc.volume = volume;
         audiosrc.minDistance = 20f;
         audiosrc.Play();
+        Destroy(myGO, clip.length);
         // The clip also plays on this soldier's own AudioSource, so it sounds twice. The script
         // requires an AudioSource component on this object.
         audio.PlayOneShot(clip, 2);

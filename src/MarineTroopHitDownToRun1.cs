@@ -275,7 +275,7 @@ public class MarineTroopHitDownToRun1 : MonoBehaviour
 
     private void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
     {
-        // Each call leaves a new "One shot audio" object in the scene.
+        // Each call makes a new "One shot audio" object, destroyed once the clip has played.
         GameObject myGO = new GameObject("One shot audio");
         myGO.transform.position = position;
         AudioSource audiosrc = (AudioSource)myGO.AddComponent("AudioSource");
@@ -284,6 +284,7 @@ public class MarineTroopHitDownToRun1 : MonoBehaviour
         audiosrc.volume = volume;
         audiosrc.minDistance = 20f;
         audiosrc.Play();
+        Destroy(myGO, clip.length);
         // Needs an AudioSource on this object. The clip is heard twice.
         audio.PlayOneShot(clip, 2);
         isZombieHit = false;

@@ -52,6 +52,11 @@ public class SoldierTests
 		Host.Run(8);
 		Assert.Contains("invoke called", Host.log);
 		Assert.DoesNotContain(Host.log, l => l.Contains("ZombieHitPlayer"));
+		Assert.True(Scene.Count("AudioSource.Play zombieAttack1 on One shot audio") > 1);
+		foreach (var soldier in Program.soldiers)
+			soldier.SetActive(false);
+		Host.Step();
+		Assert.Null(GameObject.Find("One shot audio"));
 	}
 
 	[Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the host's side. It steps frames (Start, Update, OnGUI, then due
-// coroutines and invokes), takes keys and clicks, loads scenes through the host's scene builder,
-// keeps what the last frame drew and collapses repeated log lines as the Unity console does.
+// coroutines, invokes and destroys), takes keys and clicks, loads scenes through the host's scene
+// builder, keeps what the last frame drew and collapses repeated log lines as the Unity console does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +30,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator routine;
 			public string method;
+			public GameObject destroy;
 			public double at;
 			public int frame;
 		}
@@ -117,7 +118,12 @@ namespace UnityEngine
 			foreach (var w in waits.ToArray())
 				if (w.frame < frame && now >= w.at - 1e-4 && waits.Remove(w))
 				{
-					if (w.routine != null)
+					if (w.destroy != null)
+					{
+						objects.Remove(w.destroy);
+						waits.RemoveAll(x => x.owner != null && x.owner.gameObject == w.destroy);
+					}
+					else if (w.routine != null)
 						Resume(w.owner, w.routine);
 					else
 						Call(w.owner, w.method, true);
@@ -189,6 +195,11 @@ namespace UnityEngine
 		internal static void Later(MonoBehaviour owner, string method, float seconds)
 		{
 			waits.Add(new Wait { owner = owner, method = method, frame = frame, at = now + seconds });
+		}
+
+		internal static void Later(GameObject destroy, float seconds)
+		{
+			waits.Add(new Wait { destroy = destroy, frame = frame, at = now + seconds });
 		}
 
 		static List<MonoBehaviour> Live()

@@ -14,6 +14,12 @@ namespace UnityEngine
 		{
 			return (object)o != null;
 		}
+
+		// The object goes, with its coroutines and invokes, after t scaled seconds.
+		public static void Destroy(GameObject obj, float t)
+		{
+			Host.Later(obj, t);
+		}
 	}
 
 	public class GameObject : Object

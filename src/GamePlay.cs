@@ -48,11 +48,11 @@ public class GamePlay : MonoBehaviour
     public Texture snipper;
     public static bool isTextureFireZoom;
     /// <summary>
-    /// Captured once when the object is created. A later change in resolution is not seen by the
-    /// dialogs that use SW and SH.
+    /// Read from the screen on each use, so the dialogs that use SW and SH follow a change in
+    /// resolution.
     /// </summary>
-    float SW = Screen.width;
-    float SH = Screen.height;
+    float SW { get { return Screen.width; } }
+    float SH { get { return Screen.height; } }
     float clockFGMaxWidth;
     float currentHealth;
     float btnHealthX;

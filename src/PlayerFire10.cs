@@ -8,8 +8,8 @@ public class PlayerFire10 : MonoBehaviour {
 	public int zombieCollectionActive;
 	public Texture levelClear;
 	public GUISkin gameCleardSkin;
-	private float SW=Screen.width;
-	private float SH = Screen.height;
+	private float SW { get { return Screen.width; } }
+	private float SH { get { return Screen.height; } }
 	public MSPFps fps;
 	
 	private bool showAds;

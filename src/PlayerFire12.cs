@@ -24,8 +24,8 @@ public class PlayerFire12 : MonoBehaviour {
 	void loadDisplayAd()
 	{
 	}
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW { get { return Screen.width; } }
+	float SH { get { return Screen.height; } }
 
 
 

@@ -23,8 +23,8 @@ public class PlayerFire13 : MonoBehaviour {
 	void loadDisplayAd()
 	{
 	}
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW { get { return Screen.width; } }
+	float SH { get { return Screen.height; } }
 
 
 	void Start () {

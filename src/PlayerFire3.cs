@@ -22,8 +22,8 @@ public class PlayerFire3 : MonoBehaviour {
 	void loadDisplayAd()
 	{
 	}
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW { get { return Screen.width; } }
+	float SH { get { return Screen.height; } }
 
 	bool showAds;
 	// Use this for initialization

@@ -21,8 +21,8 @@ public class PlayerFire7 : MonoBehaviour {
 	void loadDisplayAd()
 	{
 	}
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW { get { return Screen.width; } }
+	float SH { get { return Screen.height; } }
 
 	// Use this for initialization
 	void Start () {

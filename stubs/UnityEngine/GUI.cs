@@ -69,9 +69,19 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; }
-		public static int height { get; internal set; }
+		internal static bool constructing;
+		static int w, h;
+
+		public static int width { get { return Read(w); } internal set { w = value; } }
+		public static int height { get { return Read(h); } internal set { h = value; } }
 		public static ScreenOrientation orientation { get; internal set; }
+
+		static int Read(int value)
+		{
+			if (constructing)
+				throw new InvalidOperationException("Screen may not be read in a constructor or field initializer; read it in Start or later.");
+			return value;
+		}
 	}
 
 	public static class Resources

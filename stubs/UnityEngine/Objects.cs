@@ -49,17 +49,28 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			return (T)Add(new T());
+			return (T)Add(typeof(T));
 		}
 
 		// By type name, as Unity 4 allows.
 		public Component AddComponent(string type)
 		{
-			return Add((Component)Activator.CreateInstance(typeof(GameObject).Assembly.GetTypes().First(t => t.Name == type)));
+			return Add(typeof(GameObject).Assembly.GetTypes().First(t => t.Name == type));
 		}
 
-		Component Add(Component c)
+		// As in Unity, the screen may not be read while a component is constructed.
+		Component Add(Type type)
 		{
+			Component c;
+			Screen.constructing = true;
+			try
+			{
+				c = (Component)Activator.CreateInstance(type);
+			}
+			finally
+			{
+				Screen.constructing = false;
+			}
 			c.gameObject = this;
 			components.Add(c);
 			return c;

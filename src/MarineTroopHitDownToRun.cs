@@ -227,9 +227,9 @@ public class MarineTroopHitDownToRun : MonoBehaviour
             RaycastHit hit;
             // Random.Range with ints excludes 5, so 0 comes up with 1 chance in 5.
             int Randome = Random.Range(0, 5);
-            // The ray has no length limit and no layer mask, so the first collider in the player's
-            // direction counts, which may be a wall.
-            if (Physics.Raycast(transform.position, dir, out hit))
+            // The ray has no length limit and no layer mask; it counts only when the first collider
+            // in the player's direction is the player's, not a wall.
+            if (Physics.Raycast(transform.position, dir, out hit) && hit.transform == player)
             {
                 if (Randome == 0)
                 {

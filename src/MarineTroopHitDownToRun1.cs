@@ -221,8 +221,8 @@ public class MarineTroopHitDownToRun1 : MonoBehaviour
             RaycastHit hit;
             // The int overload of Random.Range excludes the upper bound, giving a 1 in 5 chance.
             int Randome = Random.Range(0, 5);
-            // Any first collider toward the player counts as the hit.
-            if (Physics.Raycast(transform.position, dir, out hit))
+            // Only the player's collider, first toward the player, counts as the hit.
+            if (Physics.Raycast(transform.position, dir, out hit) && hit.transform == player)
             {
                 if (Randome == 0)
                 {

@@ -57,6 +57,14 @@ public class SoldierTests
 			soldier.SetActive(false);
 		Host.Step();
 		Assert.Null(GameObject.Find("One shot audio"));
+
+		Scene.Load(3);
+		Program.soldiers[1].SetActive(false);
+		Program.soldiers[2].SetActive(false);
+		new GameObject("Wall").AddComponent<CapsuleCollider>().transform.position = new Vector3(0, 0, 2.5f);
+		Host.Run(8);
+		Assert.True(GamePlay.playerHealth < 10000);
+		Assert.DoesNotContain("invoke called", Host.log);
 	}
 
 	[Fact]

@@ -146,6 +146,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point, normal;
+		public Transform transform;
 	}
 
 	public static class Physics
@@ -174,6 +175,7 @@ namespace UnityEngine
 							nearest = at;
 							hitInfo.point = origin + d * at;
 							hitInfo.normal = (hitInfo.point - centre) * (1 / r);
+							hitInfo.transform = c.transform;
 						}
 					}
 			return nearest < float.MaxValue;

@@ -84,6 +84,7 @@ public class GamePlay : MonoBehaviour
         showAds = false;
         isRedarShowing = false;
         levelClearEscPressed = false;
+        MarineTroopHitDownToRun.isEnemyHitDown = MarineTroopHitDownToRun1.isEnemyHitDown = false;
         score = 0;
         // loadResources runs twice. Only the first call is needed before clockFG.width is read
         // below.

@@ -9,7 +9,7 @@ static class Scene
 	{
 		File.Delete("PlayerPrefs.txt");
 		Host.Reset(1280, 720, ScreenOrientation.LandscapeLeft);
-		MarineTroopHitDownToRun.isEnemyHitDown = MarineTroopHitDownToRun.attack2 = MarineTroopHitDownToRun1.isEnemyHitDown = false;
+		MarineTroopHitDownToRun.attack2 = false;
 		Host.sceneBuilder = Program.Build;
 		Program.Load(scene, spawned);
 	}

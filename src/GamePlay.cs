@@ -161,7 +161,7 @@ public class GamePlay : MonoBehaviour
             if (!isTextureFireZoom)
             {
                 // The shoot icon is a fixed 200 by 200 pixels and is not scaled to the screen.
-                GUI.DrawTexture(new Rect(new Rect(Screen.width - 200, Screen.height * 0.64f, 200, 200)), shootTex);
+                GUI.DrawTexture(new Rect(Screen.width - 200, Screen.height * 0.64f, 200, 200), shootTex);
             }
         }
 

@@ -146,7 +146,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
                     _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 
                     Vector3 forwards = _me.TransformDirection(0, 0, localSpeed);
-                    rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forwards * Time.deltaTime);
+                    rigidbody.MovePosition(rigidbody.position + forwards * Time.deltaTime);
 
                     model.animation.Play(moveAnim.name);
 
@@ -217,7 +217,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
         _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 
         Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
-        rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+        rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 
         isZombieRun = false;
         if (model.animation.IsPlaying(attackAnim.name))

@@ -226,12 +226,12 @@ public class MarineTroopHitDownToRun : MonoBehaviour
             // raycasting to reflect light on wall 
             RaycastHit hit;
             // Random.Range with ints excludes 5, so 0 comes up with 1 chance in 5.
-            int Randome = Random.Range(0, 5);
+            int roll = Random.Range(0, 5);
             // The ray has no length limit and no layer mask; it counts only when the first collider
             // in the player's direction is the player's, not a wall.
             if (Physics.Raycast(transform.position, dir, out hit) && hit.transform == player)
             {
-                if (Randome == 0)
+                if (roll == 0)
                 {
                     isZombieHitPlayer = true;
                     Vector3 inDir = hit.point - transform.position;

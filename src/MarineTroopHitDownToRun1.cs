@@ -220,11 +220,11 @@ public class MarineTroopHitDownToRun1 : MonoBehaviour
             // raycasting to reflect light on wall 
             RaycastHit hit;
             // The int overload of Random.Range excludes the upper bound, giving a 1 in 5 chance.
-            int Randome = Random.Range(0, 5);
+            int roll = Random.Range(0, 5);
             // Only the player's collider, first toward the player, counts as the hit.
             if (Physics.Raycast(transform.position, dir, out hit) && hit.transform == player)
             {
-                if (Randome == 0)
+                if (roll == 0)
                 {
                     isZombieHitPlayer = true;
                     Vector3 inDir = hit.point - transform.position;
